@@ -1,0 +1,98 @@
+using System.Text;
+
+namespace FenroVik.CliPe {
+  /// <summary>
+  /// Represents the flags of a CLR method structure.
+  /// </summary>
+  public class MethodAttributesField : Int16Field, ITypedField<MethodAttributes> {
+    #region Properties
+
+    /// <summary>
+    /// Gets the value of the structure.
+    /// </summary>
+    public new MethodAttributes Value {
+      // Reinterprets the 16-bit field as method flags without validation.
+      get { return (MethodAttributes) base.Value; }
+    }
+
+    #endregion
+
+    #region Methods
+
+    /// <summary>
+    /// Returns a <see cref="string"/> that represents the structure.
+    /// </summary>
+    public override string ToString () {
+      StringBuilder value = new StringBuilder ();
+
+      value.Append ("Visibility: ");
+      // Visibility is one value within a mask, not independent bits, so it is compared as a whole
+      // rather than tested bit by bit.
+      switch ((short) Value & (short) MethodAttributes.MemberAccessMask) {
+        case (short) MethodAttributes.CompilerControlled:
+          value.Append ("CompilerControlled");
+          break;
+        case (short) MethodAttributes.Private:
+          value.Append ("Private");
+          break;
+        case (short) MethodAttributes.FamilyAndAssembly:
+          value.Append ("FamilyAndAssembly");
+          break;
+        case (short) MethodAttributes.Assembly:
+          value.Append ("Assembly");
+          break;
+        case (short) MethodAttributes.Family:
+          value.Append ("Family");
+          break;
+        case (short) MethodAttributes.FamilyOrAssembly:
+          value.Append ("FamilyOrAssembly");
+          break;
+        case (short) MethodAttributes.Public:
+          value.Append ("Public");
+          break;
+      }
+      value.AppendLine ();
+
+      value.Append ("Attributes: ");
+      // These flags are independent bits; each one found appends its name followed by a trailing
+      // space.
+      if (((short) Value & (short) MethodAttributes.Static) != 0) value.Append ("Static ");
+      if (((short) Value & (short) MethodAttributes.Final) != 0) value.Append ("Final ");
+      if (((short) Value & (short) MethodAttributes.Virtual) != 0) value.Append ("Virtual ");
+      if (((short) Value & (short) MethodAttributes.HideBySig) != 0) value.Append ("HideBySig ");
+      if (((short) Value & (short) MethodAttributes.Strict) != 0) value.Append ("Strict ");
+      if (((short) Value & (short) MethodAttributes.Abstract) != 0) value.Append ("Abstract ");
+      if (((short) Value & (short) MethodAttributes.SpecialName) != 0) value.Append ("SpecialName ");
+      value.AppendLine ();
+
+      value.Append ("V-table layout: ");
+      // The layout field has one bit under its mask: zero means ReuseSlot and the full mask means
+      // NewSlot. The CompilerControlled constant stands in for zero here.
+      switch ((short) Value & (short) MethodAttributes.VtableLayoutMask) {
+        case (short) MethodAttributes.CompilerControlled:
+          value.Append ("ReuseSlot");
+          break;
+        case (short) MethodAttributes.VtableLayoutMask:
+          value.Append ("NewSlot");
+          break;
+      }
+      value.AppendLine ();
+
+      value.Append ("Interop: ");
+      // Interop bits are tested on their own; none set leaves the line as just its label.
+      if (((short) Value & (short) MethodAttributes.PinvokeImpl) != 0) value.Append ("PInvokeImpl ");
+      if (((short) Value & (short) MethodAttributes.UnmanagedExport) != 0) value.Append ("UnmanagedExport ");
+      value.AppendLine ();
+
+      value.Append ("Additional flags: ");
+      // This last line has no trailing newline, unlike the sections above.
+      if (((short) Value & (short) MethodAttributes.RTSpecialName) != 0) value.Append ("RtSpecialName ");
+      if (((short) Value & (short) MethodAttributes.HasSecurity) != 0) value.Append ("HasSecurity ");
+      if (((short) Value & (short) MethodAttributes.RequireSecObject) != 0) value.Append ("RequireSecurityObject ");
+
+      return value.ToString ();
+    }
+
+    #endregion
+  }
+}
