@@ -80,15 +80,15 @@ namespace FenroVik.CliPe {
 
       value.Append ("Interop: ");
       // Interop bits are tested on their own; none set leaves the line as just its label.
-      if (((short) Value & (short) MethodAttributes.PinvokeImpl) != 0) value.Append ("PInvokeImpl ");
+      if (((short) Value & (short) MethodAttributes.PInvokeImpl) != 0) value.Append ("PInvokeImpl ");
       if (((short) Value & (short) MethodAttributes.UnmanagedExport) != 0) value.Append ("UnmanagedExport ");
       value.AppendLine ();
 
       value.Append ("Additional flags: ");
       // This last line has no trailing newline, unlike the sections above.
-      if (((short) Value & (short) MethodAttributes.RTSpecialName) != 0) value.Append ("RtSpecialName ");
+      if (((short) Value & (short) MethodAttributes.RtSpecialName) != 0) value.Append ("RtSpecialName ");
       if (((short) Value & (short) MethodAttributes.HasSecurity) != 0) value.Append ("HasSecurity ");
-      if (((short) Value & (short) MethodAttributes.RequireSecObject) != 0) value.Append ("RequireSecurityObject ");
+      if (((short) Value & (short) MethodAttributes.RequireSecurityObject) != 0) value.Append ("RequireSecurityObject ");
 
       return value.ToString ();
     }

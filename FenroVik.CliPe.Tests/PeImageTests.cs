@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using FenroVik.CliPe;
+using Xunit;
+
+namespace FenroVik.CliPe.Tests
+{
+    public class PeImageTests
+    {
+        static readonly Assembly Self = typeof(PeImageTests).Assembly;
+
+        internal static PeImage Read(byte[] bytes)
+        {
+            using (var reader = new BinaryReader(new MemoryStream(bytes)))
+            {
+                var image = new PeImage();
+                image.Read(reader);
+                return image;
+            }
+        }
+
+        static PeImage ReadSelf()
+        {
+            return Read(File.ReadAllBytes(Self.Location));
+        }
+
+        static string Text(PeImage image, StreamIndexField index)
+        {
+            return index.GetReferencedStructure(image).ToString();
+        }
+
+        [Fact]
+        public void ReadGivesWhatReflectionSays()
+        {
+            PeImage image = ReadSelf();
+
+            var mvid = (GuidStreamItem)image.ModuleTable[0].Mvid.GetReferencedStructure(image);
+            Assert.Equal(Self.ManifestModule.ModuleVersionId, mvid.Value.Value);
+            Assert.Equal(Self.GetName().Name, Text(image, image.AssemblyTable[0].Name));
+
+            var types = Self.GetTypes().Where(t => !t.IsNested).Select(t => t.Namespace + "." + t.Name).OrderBy(s => s);
+            var rows = image.TypeDefTable.Skip(1).Where(r => image.NestedClassTable == null || image.NestedClassTable.All(n => image.GetTableItem(MetadataTable.TypeDef, n.NestedClass.RowIndex) != r))
+                .Select(r => Text(image, r.TypeNamespace) + "." + Text(image, r.TypeName)).OrderBy(s => s);
+            Assert.Equal(types, rows);
+
+            var methods = image.MethodDefTable.Select(m => Text(image, m.Name)).ToList();
+            foreach (var method in typeof(PeImageTests).GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance))
+                Assert.Contains(method.Name, methods);
+        }
+
+        [Fact]
+        public void CodedTokenAndDetailStringResolveReferences()
+        {
+            PeImage image = ReadSelf();
+            TypeDefTableItem row = image.TypeDefTable.Single(r => Text(image, r.TypeName) == nameof(PeImageTests));
+
+            var baseType = (TypeRefTableItem)row.Extends.GetReferencedStructure(image);
+            Assert.Same(MetadataTable.TypeRef, row.Extends.Table);
+            Assert.Equal("Object", Text(image, baseType.TypeName));
+            Assert.Equal("System", Text(image, baseType.TypeNamespace));
+
+            string detail = row.GetDetailString(image);
+            Assert.Contains(nameof(PeImageTests), detail);
+            Assert.Contains("FenroVik.CliPe.Tests", detail);
+            Assert.Contains("TypeRef[" + row.Extends.RowIndex + "]", detail);
+        }
+
+        [Fact]
+        public void TokensAndCompressedIntegersDecode()
+        {
+            var token = new MetadataToken(0x06000102);
+            Assert.Same(MetadataTable.MethodDef, token.Table);
+            Assert.Equal(0x102, token.RowIndex);
+            Assert.Equal(0x06000102, token.ToUInt32());
+            Assert.Throws<InvalidTableIndexException>(() => new MetadataToken(0x70000001));
+
+            Assert.Equal(0x03, CompressedInteger.DecompressUnsigned(new byte[] { 0x03 }));
+            Assert.Equal(0x80, CompressedInteger.DecompressUnsigned(new byte[] { 0x80, 0x80 }));
+            Assert.Equal(0x4000, CompressedInteger.DecompressUnsigned(new byte[] { 0xC0, 0x00, 0x40, 0x00 }));
+            Assert.Throws<InvalidCompressedIntegerException>(() => CompressedInteger.GetBytesCount(0xE0));
+        }
+
+        [Fact]
+        public void MetadataIsFoundThroughRvaAndUnusedTagIsRejected()
+        {
+            byte[] bytes = File.ReadAllBytes(Self.Location);
+            PeImage image = Read(bytes);
+            Assert.Equal(((IFileContent)image.MetadataRoot).Position, image.RvaToFilePosition(image.ClrHeader.MetaDataRva.Value));
+            Assert.Null(image.GetStreamItem(MetadataStream.Guid, 0));
+
+            // Tag 0 of CustomAttributeType names no table.
+            bytes[image.CustomAttributeTable[0].Type.Position] &= 0xF8;
+            Assert.Throws<InvalidEncodedTokenTableIndexException>(() => Read(bytes).CustomAttributeTable[0].Type.GetReferencedStructure(image));
+        }
+
+        [Fact]
+        public void NonPeFileIsRejected()
+        {
+            Assert.Throws<MissingDosSignatureException>(() => Read(new byte[] { 0x23, 0x21, 0x2F, 0x62, 0x69, 0x6E }));
+        }
+
+        public static TheoryData<string, Type> Alterations = new TheoryData<string, Type>
+        {
+            { "PeSignature", typeof(MissingPeSignatureException) },
+            { "Machine", typeof(InvalidFileMachineException) },
+            { "Magic", typeof(InvalidOptionalHeaderMagicException) },
+            { "Subsystem", typeof(InvalidSubsystemException) },
+            { "MetadataSignature", typeof(MissingMetadataSignatureException) },
+        };
+
+        [Theory]
+        [MemberData(nameof(Alterations))]
+        public void AlteredHeaderIsRejected(string field, Type expected)
+        {
+            byte[] bytes = File.ReadAllBytes(Self.Location);
+            PeImage image = Read(bytes);
+            Field target =
+                field == "PeSignature" ? (Field)image.PeHeader.Signature :
+                field == "Machine" ? image.PeHeader.Machine :
+                field == "Magic" ? image.OptionalHeader.Magic :
+                field == "Subsystem" ? image.OptionalHeader.Subsystem :
+                (Field)image.MetadataRoot.Signature;
+            bytes[target.Position] ^= 0x10;
+
+            Assert.Throws(expected, () => Read(bytes));
+        }
+    }
+}
