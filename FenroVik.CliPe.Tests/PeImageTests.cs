@@ -40,14 +40,19 @@ namespace FenroVik.CliPe.Tests
             Assert.Equal(Self.ManifestModule.ModuleVersionId, mvid.Value.Value);
             Assert.Equal(Self.GetName().Name, Text(image, image.AssemblyTable[0].Name));
 
-            var types = Self.GetTypes().Where(t => !t.IsNested).Select(t => t.Namespace + "." + t.Name).OrderBy(s => s);
-            var rows = image.TypeDefTable.Skip(1).Where(r => image.NestedClassTable == null || image.NestedClassTable.All(n => image.GetTableItem(MetadataTable.TypeDef, n.NestedClass.RowIndex) != r))
-                .Select(r => Text(image, r.TypeNamespace) + "." + Text(image, r.TypeName)).OrderBy(s => s);
-            Assert.Equal(types, rows);
-
-            var methods = image.MethodDefTable.Select(m => Text(image, m.Name)).ToList();
-            foreach (var method in typeof(PeImageTests).GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance))
-                Assert.Contains(method.Name, methods);
+            // Names are compared row by row with what reflection resolves from the same token;
+            // some of them point at a suffix shared with a longer string.
+            Module module = Self.ManifestModule;
+            for (int i = 0; i < image.TypeDefTable.Length; i++)
+            {
+                Type type = module.ResolveType(0x02000001 + i);
+                Assert.Equal(type.Name, Text(image, image.TypeDefTable[i].TypeName));
+                Assert.Equal(type.IsNested ? "" : type.Namespace ?? "", Text(image, image.TypeDefTable[i].TypeNamespace));
+            }
+            for (int i = 0; i < image.TypeRefTable.Length; i++)
+                Assert.Equal(module.ResolveType(0x01000001 + i).Name, Text(image, image.TypeRefTable[i].TypeName));
+            for (int i = 0; i < image.MethodDefTable.Length; i++)
+                Assert.Equal(module.ResolveMethod(0x06000001 + i).Name, Text(image, image.MethodDefTable[i].Name));
         }
 
         [Fact]

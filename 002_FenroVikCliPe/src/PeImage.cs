@@ -259,14 +259,17 @@ namespace FenroVik.CliPe
                 items = this.UserStringsStream;
             if (items != null)
             {
-                // pos counts bytes from the first item of the stream. Only an offset that lands
-                // exactly on an item's start matches. An offset inside an item, or past the last
-                // one, returns null.
+                // pos counts bytes from the first item of the stream. An offset that lands on an
+                // item's start matches that item. An offset inside a #Strings item is a shared
+                // suffix of that string. Any other offset inside an item, or past the last one,
+                // returns null.
                 int pos = 0;
                 foreach (FileStructure item in items)
                 {
                     if (itemIdOrOffset == pos)
                         return item;
+                    if (item is StringsStreamItem && itemIdOrOffset > pos && itemIdOrOffset < pos + ((IFileContent)item).Size)
+                        return ((StringsStreamItem)item).GetSuffix(itemIdOrOffset - pos);
                     // Each item's Size is taken to be the number of bytes it took up when read, so
                     // the running sum gives the start of the next item. For example, with items of
                     // size 1, 4 and 6, the starts are 0, 1 and 5.

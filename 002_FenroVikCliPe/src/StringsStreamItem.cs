@@ -40,6 +40,21 @@ namespace FenroVik.CliPe
         }
 
         /// <summary>
+        /// Reads the string that starts inside this one, where an index points at a shared suffix.
+        /// The positions of its fields count from the start of this item.
+        /// </summary>
+        public StringsStreamItem GetSuffix(int offset)
+        {
+            byte[] bytes = new byte[Data.Size + 1];
+            Data.RawData.CopyTo(bytes, 0);
+            BinaryReader reader = new BinaryReader(new MemoryStream(bytes));
+            reader.BaseStream.Position = offset;
+            StringsStreamItem suffix = new StringsStreamItem();
+            suffix.Read(reader);
+            return suffix;
+        }
+
+        /// <summary>
         /// The text itself, as shown for names in the tree.
         /// </summary>
         public override string ToString()
