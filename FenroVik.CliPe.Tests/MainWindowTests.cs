@@ -212,6 +212,74 @@ namespace FenroVik.CliPe.Tests
             Assert.Contains(rva.Value.ToString(), shown);
         }
 
+        static int Tiny(int value) => value + 1;
+
+        static int Guarded(string text)
+        {
+            int result = 0;
+            try
+            {
+                try
+                {
+                    result = int.Parse(text);
+                }
+                catch (FormatException)
+                {
+                    result = -1;
+                }
+            }
+            finally
+            {
+                result++;
+            }
+            return result;
+        }
+
+        abstract class Bodiless
+        {
+            public abstract void Abstract();
+        }
+
+        static int Number(IField field)
+        {
+            int value = 0;
+            for (int i = field.RawData.Length - 1; i >= 0; i--)
+                value = value << 8 | field.RawData[i];
+            return value;
+        }
+
+        [Fact]
+        public void MethodBodiesAreShownUnderMethodDef()
+        {
+            TreeNode root = Open(Self)[0];
+            TreeNode methods = Child(Child(root, "元数据"), "#~流").Nodes[7];
+            PeImage image = ((PeFileNodeTag)root.Tag).PeImage;
+            Func<string, TreeNode> node = name => methods.Nodes.Cast<TreeNode>().SingleOrDefault(n => n.Text.EndsWith("] " + name));
+            Func<string, MethodBody> body = name => typeof(MainWindowTests).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).GetMethodBody();
+
+            MethodDefTableItem row = image.MethodDefTable.Single(m => m.Name.GetReferencedStructure(image).ToString() == nameof(Tiny));
+            Assert.Equal(string.Format("[0x{0:X8}] Tiny", row.Rva.Value), node(nameof(Tiny)).Text);
+            Assert.IsType<MethodTinyHeader>(Child(node(nameof(Tiny)), "方法头").Tag);
+            Assert.Equal(body(nameof(Tiny)).GetILAsByteArray(), ((MethodIL)Child(node(nameof(Tiny)), "IL代码").Tag).ILStream.RawData);
+
+            TreeNode guarded = node(nameof(Guarded));
+            var header = (MethodFatHeader)Child(guarded, "方法头").Tag;
+            Assert.Equal(body(nameof(Guarded)).GetILAsByteArray().Length, header.CodeSize);
+            Assert.Equal(body(nameof(Guarded)).GetILAsByteArray(), ((MethodIL)Child(guarded, "IL代码").Tag).ILStream.RawData);
+
+            TreeNode section = Child(guarded, "数据节").Nodes[0];
+            Assert.IsType<MethodSectionHeader>(Child(section, "数据节头").Tag);
+            TreeNode clausesNode = Child(section, "异常处理");
+            var expected = body(nameof(Guarded)).ExceptionHandlingClauses.Select(c => new[] { (int)c.Flags, c.TryOffset, c.TryLength, c.HandlerOffset, c.HandlerLength });
+            var clauses = ((ExceptionHandlerClause[])clausesNode.Tag).Select(c => new[] { (int)c.Flags, Number(c["TryOffset"]), Number(c["TryLength"]), Number(c["HandlerOffset"]), Number(c["HandlerLength"]) });
+            Assert.Equal(expected, clauses);
+            Select(clausesNode);
+            Assert.Equal(2, Grid.Rows.Count);
+
+            Assert.Null(node(nameof(Bodiless.Abstract)));
+            Assert.Equal(image.MethodDefTable.Count(m => m.Rva.Value != 0), methods.Nodes.Count);
+        }
+
         [Fact]
         public void FormattingSizesColumnsToContent()
         {

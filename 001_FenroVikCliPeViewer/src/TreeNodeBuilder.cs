@@ -359,6 +359,8 @@ namespace FenroVik.CliPeViewer
 				tableStreamNode.Nodes.Add(BuildTableNode(MetadataTable.Field, image.FieldTable));
 				tableStreamNode.Nodes.Add(BuildTableNode(MetadataTable.MethodPtr, image.MethodPtrTable));
 				tableStreamNode.Nodes.Add(BuildTableNode(MetadataTable.MethodDef, image.MethodDefTable));
+				foreach (var methodDef in image.MethodDefinitions)
+					tableStreamNode.LastNode.Nodes.Add(BuildMethodDefinitionNode(image, methodDef));
 				tableStreamNode.Nodes.Add(BuildTableNode(MetadataTable.ParamPtr, image.ParamPtrTable));
 				tableStreamNode.Nodes.Add(BuildTableNode(MetadataTable.Param, image.ParamTable));
 				tableStreamNode.Nodes.Add(BuildTableNode(MetadataTable.InterfaceImpl, image.InterfaceImplTable));

@@ -72,10 +72,10 @@ namespace FenroVik.CliPe
             switch (name)
             {
                 case "Kind":
-                    // Zero is let through; any other kind must have bit 0x02 set or reading stops
-                    // with an exception.
+                    // Zero is let through; any other kind must have the EHTable bit (0x01) set or
+                    // reading stops with an exception.
                     if ((Byte)Kind.Value != 0
-                        && ((Byte)Kind.Value & 0x02) == 0)
+                        && ((Byte)Kind.Value & 0x01) == 0)
                         throw new InvalidMethodSectionKindException();
                     break;
                 default:

@@ -152,6 +152,10 @@ namespace FenroVik.CliPe
         public MethodSpecTableItem[] MethodSpecTable { get; private set; }
         /// <summary>Gets or sets the table items.</summary>
         public GenericParamConstraintTableItem[] GenericParamConstraintTable { get; private set; }
+        /// <summary>
+        /// Gets or sets the method bodies, one for each MethodDef row that has a body.
+        /// </summary>
+        public Dictionary<MethodDefTableItem, MethodDefinition> MethodDefinitions { get; private set; }
 
         /// <summary>
         /// Clears the file structure properties.
@@ -216,6 +220,7 @@ namespace FenroVik.CliPe
             GenericParamTable = null;
             MethodSpecTable = null;
             GenericParamConstraintTable = null;
+            MethodDefinitions = null;
         }
 
         /// <summary>
@@ -233,6 +238,14 @@ namespace FenroVik.CliPe
             if (ClrHeader != null)
             {
                 ReadMetadata(reader);
+                // The bodies are read while the reader is still open; rows without one are left out.
+                MethodDefinitions = new Dictionary<MethodDefTableItem, MethodDefinition>();
+                foreach (MethodDefTableItem item in MethodDefTable ?? new MethodDefTableItem[0])
+                {
+                    MethodDefinition method = ReadMethodDefinitions(reader, item.Rva.Value);
+                    if (method != null)
+                        MethodDefinitions.Add(item, method);
+                }
             }
         }
 
