@@ -101,6 +101,23 @@ namespace FenroVik.CliPe.Tests
         }
 
         [Fact]
+        public void NativeMethodRowGetsNoBody()
+        {
+            byte[] bytes = File.ReadAllBytes(Self.Location);
+            PeImage image = Read(bytes);
+            MethodDefTableItem row = image.MethodDefinitions.Keys.First();
+            int index = Array.IndexOf(image.MethodDefTable, row);
+
+            // ImplFlags Native|Unmanaged, and an RVA that points at the entry-point stub's machine code.
+            BitConverter.GetBytes((short)0x0005).CopyTo(bytes, row.ImplFlags.Position);
+            BitConverter.GetBytes(image.OptionalHeader.AddressOfEntryPoint.Value).CopyTo(bytes, row.Rva.Position);
+            PeImage altered = Read(bytes);
+
+            Assert.DoesNotContain(altered.MethodDefinitions.Keys, r => r == altered.MethodDefTable[index]);
+            Assert.Equal(image.MethodDefinitions.Count - 1, altered.MethodDefinitions.Count);
+        }
+
+        [Fact]
         public void NonPeFileIsRejected()
         {
             Assert.Throws<MissingDosSignatureException>(() => Read(new byte[] { 0x23, 0x21, 0x2F, 0x62, 0x69, 0x6E }));

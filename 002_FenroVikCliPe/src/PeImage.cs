@@ -238,10 +238,13 @@ namespace FenroVik.CliPe
             if (ClrHeader != null)
             {
                 ReadMetadata(reader);
-                // The bodies are read while the reader is still open; rows without one are left out.
+                // The bodies are read while the reader is still open; rows without one are left out,
+                // and so are rows whose code type is not IL, as their RVA points at no IL body.
                 MethodDefinitions = new Dictionary<MethodDefTableItem, MethodDefinition>();
                 foreach (MethodDefTableItem item in MethodDefTable ?? new MethodDefTableItem[0])
                 {
+                    if ((item.ImplFlags.Value & MethodImplAttributes.CodeTypeMask) != MethodImplAttributes.IL)
+                        continue;
                     MethodDefinition method = ReadMethodDefinitions(reader, item.Rva.Value);
                     if (method != null)
                         MethodDefinitions.Add(item, method);
