@@ -71,6 +71,16 @@ namespace FenroVik.CliPe.Tests
             Call("DisplayDataGrid", node.Tag);
         }
 
+        void ClickEmptyTreeSpace()
+        {
+            // A taller window leaves empty space below the expanded tree's last node.
+            window.Height += 1000;
+            Application.DoEvents();
+            Call("OnFileNodeMouseDown", Tree, new MouseEventArgs(MouseButtons.Left, 1, 2, Tree.ClientSize.Height - 2, 0));
+            Assert.Null(Tree.SelectedNode);
+            Assert.NotEmpty(Grid.Rows);
+        }
+
         string Copy(string name)
         {
             string path = Path.Combine(folder, name);
@@ -187,6 +197,11 @@ namespace FenroVik.CliPe.Tests
             // The first row, <Module>, extends nothing.
             Call("OnFileStructureGirdCellEnter", Grid, new DataGridViewCellEventArgs(5, 0));
             Assert.Equal("<NULL>", Get<TextBox>("_fileStructureReferenceTextBox").Text);
+
+            // Clicking empty tree space clears the selection and keeps the rows.
+            ClickEmptyTreeSpace();
+            Call("OnFileStructureGirdCellEnter", Grid, new DataGridViewCellEventArgs(3, row.Index));
+            Assert.Equal("", Get<TextBox>("_fileStructureReferenceTextBox").Text);
         }
 
         [Fact]
@@ -210,6 +225,14 @@ namespace FenroVik.CliPe.Tests
             Call("OnFileStructureGridContentClick", Grid, new DataGridViewCellEventArgs(2, 0));
             timer.Stop();
             Assert.Contains(rva.Value.ToString(), shown);
+
+            // With the selection cleared, the rows belong to no file node and nothing is shown.
+            ClickEmptyTreeSpace();
+            shown = null;
+            timer.Start();
+            Call("OnFileStructureGridContentClick", Grid, new DataGridViewCellEventArgs(2, 0));
+            timer.Stop();
+            Assert.Null(shown);
         }
 
         static int Tiny(int value) => value + 1;

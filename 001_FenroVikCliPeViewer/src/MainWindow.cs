@@ -409,7 +409,9 @@ namespace FenroVik.CliPeViewer
             if (rvaField == null)
                 return;
 
-            PeFileNodeTag nodeTag = FindRootNode(_fileContentTreeView.SelectedNode).Tag as PeFileNodeTag;
+            // With no node selected there is no file node, and the click shows nothing.
+            TreeNode fileNode = FindRootNode(_fileContentTreeView.SelectedNode);
+            PeFileNodeTag nodeTag = (fileNode != null) ? fileNode.Tag as PeFileNodeTag : null;
             if (nodeTag == null)
                 return;
 
@@ -586,10 +588,11 @@ namespace FenroVik.CliPeViewer
 
         private void DisplayReference(IFileStructureReference reference)
         {
-            if (reference != null)
+            TreeNode fileNode = FindRootNode(_fileContentTreeView.SelectedNode);
+            PeFileNodeTag nodeTag = (fileNode != null) ? fileNode.Tag as PeFileNodeTag : null;
+            // With no node selected there is no image to resolve the reference in, so it is left blank.
+            if (reference != null && nodeTag != null)
             {
-                TreeNode fileNode = FindRootNode(_fileContentTreeView.SelectedNode);
-                PeFileNodeTag nodeTag = (fileNode != null) ? fileNode.Tag as PeFileNodeTag : null;
                 FileStructure fs = reference.GetReferencedStructure(nodeTag.PeImage);
                 _fileStructureReferenceTextBox.Text = (fs != null) ?
                     fs.GetDetailString(nodeTag.PeImage) : "<NULL>";
