@@ -70,6 +70,12 @@ namespace FenroVik.CliPe.Tests
             Assert.Contains(nameof(PeImageTests), detail);
             Assert.Contains("FenroVik.CliPe.Tests", detail);
             Assert.Contains("TypeRef[" + row.Extends.RowIndex + "]", detail);
+
+            // A row that extends itself is expanded once and then listed without its references.
+            byte[] bytes = File.ReadAllBytes(Self.Location);
+            BitConverter.GetBytes((short)(2 << 2)).CopyTo(bytes, image.TypeDefTable[1].Extends.Position);
+            PeImage cyclic = Read(bytes);
+            Assert.Contains("TypeDef[2]", cyclic.TypeDefTable[1].GetDetailString(cyclic));
         }
 
         [Fact]
@@ -85,6 +91,9 @@ namespace FenroVik.CliPe.Tests
             Assert.Equal(0x80, CompressedInteger.DecompressUnsigned(new byte[] { 0x80, 0x80 }));
             Assert.Equal(0x4000, CompressedInteger.DecompressUnsigned(new byte[] { 0xC0, 0x00, 0x40, 0x00 }));
             Assert.Throws<InvalidCompressedIntegerException>(() => CompressedInteger.GetBytesCount(0xE0));
+            Assert.Equal(3, CompressedInteger.DecompressSigned(new byte[] { 0x06 }));
+            Assert.Equal(-3, CompressedInteger.DecompressSigned(new byte[] { 0x7B }));
+            Assert.Equal(-8192, CompressedInteger.DecompressSigned(new byte[] { 0x80, 0x01 }));
         }
 
         [Fact]

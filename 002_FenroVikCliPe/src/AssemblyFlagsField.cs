@@ -40,10 +40,12 @@ namespace FenroVik.CliPe
 			r.AppendLine();
 			r.Append("Processor Architecture: ");
 
-			// The full mask 0xF0 also keeps the Specified bit 0x80. If that bit is set alongside
-			// another architecture value, no case matches and the line after the label stays
-			// empty.
-			switch(Value & AssemblyFlags.ProcessorArchitectureFullMask)
+			// The full mask 0xF0 also keeps the Specified bit 0x80. Alone it names itself; set
+			// alongside an architecture value it is dropped, so that value is named.
+			AssemblyFlags architecture = Value & AssemblyFlags.ProcessorArchitectureFullMask;
+			if(architecture != AssemblyFlags.ProcessorArchitectureSpecified)
+				architecture &= AssemblyFlags.ProcessorArchitectureMask;
+			switch(architecture)
 			{
 				case AssemblyFlags.ProcessorArchitectureNone:
 					r.Append("ProcessorArchitectureNone");

@@ -57,13 +57,14 @@ namespace FenroVik.CliPe
 		}
 
 		/// <summary>
-		/// Moves bit 0 of the unsigned value up to bit 31 and shifts the rest down by one. For 3: 1
-		/// &lt;&lt; 31 | 1.
+		/// Bit 0 of the unsigned value is the sign, and the rest, shifted down by one, is extended
+		/// from the encoded width of 7, 14 or 29 bits. { 0x06 } gives 3 and { 0x7B } gives -3.
 		/// </summary>
 		public static int DecompressSigned(byte[] data)
 		{
 			int a = DecompressUnsigned(data);
-			int b = (a & 1) << 31;
+			int width = (data.Length == 1) ? 7 : (data.Length == 2) ? 14 : 29;
+			int b = (a & 1) == 0 ? 0 : -(1 << (width - 1));
 			int c = a >> 1;
 
 			return b | c;

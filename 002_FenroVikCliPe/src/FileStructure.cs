@@ -23,6 +23,12 @@ namespace FenroVik.CliPe
         /// must match the on-disk layout.
         /// </summary>
         private Dictionary<String, IField> _fields = new Dictionary<String, IField>();
+
+        /// <summary>
+        /// True while GetDetailString expands this structure's references, so a reference cycle
+        /// that leads back here lists its fields without expanding them again.
+        /// </summary>
+        private Boolean _expanding;
         #region Constructors
         /// <summary>
         /// 初始化新的 <see cref="FileStructure"/> 类型的实例.
@@ -136,14 +142,23 @@ namespace FenroVik.CliPe
                 String info = MakeIndent(f.ToString(), "    ");
                 sb.AppendLine(info);
                 IFileStructureReference fsr = f as IFileStructureReference;
-                if (fsr != null)
+                if (fsr != null && !_expanding)
                 {
-                    // Each referenced structure is expanded recursively, so a reference cycle
-                    // between structures would recurse without end.
+                    // Each referenced structure is expanded recursively, except one that is still
+                    // expanding further up, which ends a reference cycle.
                     FileStructure referecedStructure = fsr.GetReferencedStructure(image);
                     if (referecedStructure != null)
                     {
-                        String subInfo = MakeIndent(referecedStructure.GetDetailString(image), "        ");
+                        String subInfo;
+                        _expanding = true;
+                        try
+                        {
+                            subInfo = MakeIndent(referecedStructure.GetDetailString(image), "        ");
+                        }
+                        finally
+                        {
+                            _expanding = false;
+                        }
                         sb.AppendLine(subInfo);
                     }
                 }

@@ -40,19 +40,11 @@ namespace FenroVik.CliPe {
       value.AppendLine ();
 
       value.Append ("Constraint: ");
-      // With no special constraint bits set, nothing is printed after the label. A combination of
-      // constraint bits also matches no case and prints nothing.
-      switch ((GenericParamAttributes) ((short) Value & (short) GenericParamAttributes.SpecialConstraintMask)) {
-        case GenericParamAttributes.ReferenceTypeConstraint:
-          value.Append ("ReferenceTypeConstraint");
-          break;
-        case GenericParamAttributes.NotNullableValueTypeConstraint:
-          value.Append ("NotNullableValueTypeConstraint");
-          break;
-        case GenericParamAttributes.DefaultConstructorConstraint:
-          value.Append ("DefaultConstructorConstraint");
-          break;
-      }
+      // Constraint bits are tested on their own, so combined constraints name each bit set. With
+      // none set, nothing is printed after the label.
+      if (((short) Value & (short) GenericParamAttributes.ReferenceTypeConstraint) != 0) value.Append ("ReferenceTypeConstraint ");
+      if (((short) Value & (short) GenericParamAttributes.NotNullableValueTypeConstraint) != 0) value.Append ("NotNullableValueTypeConstraint ");
+      if (((short) Value & (short) GenericParamAttributes.DefaultConstructorConstraint) != 0) value.Append ("DefaultConstructorConstraint ");
 
       return value.ToString ();
     }
