@@ -187,7 +187,7 @@ namespace FenroVik.CliPe.Tests
             PeImage image = ((PeFileNodeTag)root.Tag).PeImage;
             DataGridViewRow row = Grid.Rows.Cast<DataGridViewRow>().Single(r => ((StreamIndexField)r.Cells[3].Tag).GetReferencedStructure(image).ToString() == nameof(MainWindowTests));
 
-            Call("OnFileStructureGirdCellEnter", Grid, new DataGridViewCellEventArgs(3, row.Index));
+            Call("OnFileStructureGridCellEnter", Grid, new DataGridViewCellEventArgs(3, row.Index));
             var field = (Field)row.Cells[3].Tag;
             Assert.Equal(string.Format("0x{0:X8} ({0})", field.Position), Get<TextBox>("_filePositionTextBox").Text);
             Assert.Equal(string.Format("0x{0:X8} ({0})", field.Size), Get<TextBox>("_sizeTextBox").Text);
@@ -195,12 +195,12 @@ namespace FenroVik.CliPe.Tests
             Assert.Contains(nameof(MainWindowTests), Get<TextBox>("_fileStructureReferenceTextBox").Text);
 
             // The first row, <Module>, extends nothing.
-            Call("OnFileStructureGirdCellEnter", Grid, new DataGridViewCellEventArgs(5, 0));
+            Call("OnFileStructureGridCellEnter", Grid, new DataGridViewCellEventArgs(5, 0));
             Assert.Equal("<NULL>", Get<TextBox>("_fileStructureReferenceTextBox").Text);
 
             // Clicking empty tree space clears the selection and keeps the rows.
             ClickEmptyTreeSpace();
-            Call("OnFileStructureGirdCellEnter", Grid, new DataGridViewCellEventArgs(3, row.Index));
+            Call("OnFileStructureGridCellEnter", Grid, new DataGridViewCellEventArgs(3, row.Index));
             Assert.Equal("", Get<TextBox>("_fileStructureReferenceTextBox").Text);
         }
 

@@ -47,20 +47,20 @@ namespace FenroVik.CliPeViewer
             this._fileContentTreeView = new System.Windows.Forms.TreeView();
             this._rightSplitContainer = new System.Windows.Forms.SplitContainer();
             this._fileStructureGrid = new System.Windows.Forms.DataGridView();
-            this._splitContainer3 = new System.Windows.Forms.SplitContainer();
+            this._fieldSplitContainer = new System.Windows.Forms.SplitContainer();
             this._rawDataLabel = new System.Windows.Forms.Label();
             this._sizeLabel = new System.Windows.Forms.Label();
             this._rawDataTextBox = new System.Windows.Forms.TextBox();
             this._sizeTextBox = new System.Windows.Forms.TextBox();
             this._filePositionTextBox = new System.Windows.Forms.TextBox();
             this._filePositionLabel = new System.Windows.Forms.Label();
-            this._splitContainer4 = new System.Windows.Forms.SplitContainer();
+            this._referenceSplitContainer = new System.Windows.Forms.SplitContainer();
             this._fileStructureReferenceTextBox = new System.Windows.Forms.TextBox();
-            this._fileStructureReferenceLable = new System.Windows.Forms.Label();
+            this._fileStructureReferenceLabel = new System.Windows.Forms.Label();
             this._toolStrip = new System.Windows.Forms.ToolStrip();
             this._btnFileOpen = new System.Windows.Forms.ToolStripButton();
             this._btnFileRefresh = new System.Windows.Forms.ToolStripButton();
-            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this._toolStripSp0 = new System.Windows.Forms.ToolStripSeparator();
             this._btnFormatGrid = new System.Windows.Forms.ToolStripButton();
             this._openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this._menuFileContext = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -78,11 +78,11 @@ namespace FenroVik.CliPeViewer
             this._rightSplitContainer.Panel2.SuspendLayout();
             this._rightSplitContainer.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._fileStructureGrid)).BeginInit();
-            this._splitContainer3.Panel1.SuspendLayout();
-            this._splitContainer3.Panel2.SuspendLayout();
-            this._splitContainer3.SuspendLayout();
-            this._splitContainer4.Panel1.SuspendLayout();
-            this._splitContainer4.SuspendLayout();
+            this._fieldSplitContainer.Panel1.SuspendLayout();
+            this._fieldSplitContainer.Panel2.SuspendLayout();
+            this._fieldSplitContainer.SuspendLayout();
+            this._referenceSplitContainer.Panel1.SuspendLayout();
+            this._referenceSplitContainer.SuspendLayout();
             this._toolStrip.SuspendLayout();
             this._menuFileContext.SuspendLayout();
             this.SuspendLayout();
@@ -230,7 +230,7 @@ namespace FenroVik.CliPeViewer
             // 
             // _rightSplitContainer.Panel2
             // 
-            this._rightSplitContainer.Panel2.Controls.Add(this._splitContainer3);
+            this._rightSplitContainer.Panel2.Controls.Add(this._fieldSplitContainer);
             this._rightSplitContainer.Size = new System.Drawing.Size(569, 435);
             this._rightSplitContainer.SplitterDistance = 231;
             this._rightSplitContainer.TabIndex = 0;
@@ -254,30 +254,30 @@ namespace FenroVik.CliPeViewer
             this._fileStructureGrid.ReadOnly = true;
             this._fileStructureGrid.Size = new System.Drawing.Size(569, 231);
             this._fileStructureGrid.TabIndex = 0;
-            this._fileStructureGrid.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnFileStructureGirdCellEnter);
+            this._fileStructureGrid.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnFileStructureGridCellEnter);
             this._fileStructureGrid.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnFileStructureGridContentClick);
             // 
-            // _splitContainer3
+            // _fieldSplitContainer
             // 
-            this._splitContainer3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this._splitContainer3.Location = new System.Drawing.Point(0, 0);
-            this._splitContainer3.Name = "_splitContainer3";
+            this._fieldSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._fieldSplitContainer.Location = new System.Drawing.Point(0, 0);
+            this._fieldSplitContainer.Name = "_fieldSplitContainer";
             // 
-            // _splitContainer3.Panel1
+            // _fieldSplitContainer.Panel1
             // 
-            this._splitContainer3.Panel1.Controls.Add(this._rawDataLabel);
-            this._splitContainer3.Panel1.Controls.Add(this._sizeLabel);
-            this._splitContainer3.Panel1.Controls.Add(this._rawDataTextBox);
-            this._splitContainer3.Panel1.Controls.Add(this._sizeTextBox);
-            this._splitContainer3.Panel1.Controls.Add(this._filePositionTextBox);
-            this._splitContainer3.Panel1.Controls.Add(this._filePositionLabel);
+            this._fieldSplitContainer.Panel1.Controls.Add(this._rawDataLabel);
+            this._fieldSplitContainer.Panel1.Controls.Add(this._sizeLabel);
+            this._fieldSplitContainer.Panel1.Controls.Add(this._rawDataTextBox);
+            this._fieldSplitContainer.Panel1.Controls.Add(this._sizeTextBox);
+            this._fieldSplitContainer.Panel1.Controls.Add(this._filePositionTextBox);
+            this._fieldSplitContainer.Panel1.Controls.Add(this._filePositionLabel);
             // 
-            // _splitContainer3.Panel2
+            // _fieldSplitContainer.Panel2
             // 
-            this._splitContainer3.Panel2.Controls.Add(this._splitContainer4);
-            this._splitContainer3.Size = new System.Drawing.Size(569, 200);
-            this._splitContainer3.SplitterDistance = 189;
-            this._splitContainer3.TabIndex = 0;
+            this._fieldSplitContainer.Panel2.Controls.Add(this._referenceSplitContainer);
+            this._fieldSplitContainer.Size = new System.Drawing.Size(569, 200);
+            this._fieldSplitContainer.SplitterDistance = 189;
+            this._fieldSplitContainer.TabIndex = 0;
             // 
             // _rawDataLabel
             // 
@@ -339,19 +339,19 @@ namespace FenroVik.CliPeViewer
             this._filePositionLabel.TabIndex = 0;
             this._filePositionLabel.Text = "文件位置:";
             // 
-            // _splitContainer4
+            // _referenceSplitContainer
             // 
-            this._splitContainer4.Dock = System.Windows.Forms.DockStyle.Fill;
-            this._splitContainer4.Location = new System.Drawing.Point(0, 0);
-            this._splitContainer4.Name = "_splitContainer4";
+            this._referenceSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._referenceSplitContainer.Location = new System.Drawing.Point(0, 0);
+            this._referenceSplitContainer.Name = "_referenceSplitContainer";
             // 
-            // _splitContainer4.Panel1
+            // _referenceSplitContainer.Panel1
             // 
-            this._splitContainer4.Panel1.Controls.Add(this._fileStructureReferenceTextBox);
-            this._splitContainer4.Panel1.Controls.Add(this._fileStructureReferenceLable);
-            this._splitContainer4.Size = new System.Drawing.Size(376, 200);
-            this._splitContainer4.SplitterDistance = 186;
-            this._splitContainer4.TabIndex = 0;
+            this._referenceSplitContainer.Panel1.Controls.Add(this._fileStructureReferenceTextBox);
+            this._referenceSplitContainer.Panel1.Controls.Add(this._fileStructureReferenceLabel);
+            this._referenceSplitContainer.Size = new System.Drawing.Size(376, 200);
+            this._referenceSplitContainer.SplitterDistance = 186;
+            this._referenceSplitContainer.TabIndex = 0;
             // 
             // _fileStructureReferenceTextBox
             // 
@@ -367,21 +367,21 @@ namespace FenroVik.CliPeViewer
             this._fileStructureReferenceTextBox.TabIndex = 2;
             this._fileStructureReferenceTextBox.WordWrap = false;
             // 
-            // _fileStructureReferenceLable
+            // _fileStructureReferenceLabel
             // 
-            this._fileStructureReferenceLable.AutoSize = true;
-            this._fileStructureReferenceLable.Location = new System.Drawing.Point(3, 7);
-            this._fileStructureReferenceLable.Name = "_fileStructureReferenceLable";
-            this._fileStructureReferenceLable.Size = new System.Drawing.Size(34, 13);
-            this._fileStructureReferenceLable.TabIndex = 0;
-            this._fileStructureReferenceLable.Text = "引用:";
+            this._fileStructureReferenceLabel.AutoSize = true;
+            this._fileStructureReferenceLabel.Location = new System.Drawing.Point(3, 7);
+            this._fileStructureReferenceLabel.Name = "_fileStructureReferenceLabel";
+            this._fileStructureReferenceLabel.Size = new System.Drawing.Size(34, 13);
+            this._fileStructureReferenceLabel.TabIndex = 0;
+            this._fileStructureReferenceLabel.Text = "引用:";
             // 
             // _toolStrip
             // 
             this._toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this._btnFileOpen,
             this._btnFileRefresh,
-            this.toolStripSeparator1,
+            this._toolStripSp0,
             this._btnFormatGrid});
             this._toolStrip.Location = new System.Drawing.Point(0, 24);
             this._toolStrip.Name = "_toolStrip";
@@ -411,10 +411,10 @@ namespace FenroVik.CliPeViewer
             this._btnFileRefresh.ToolTipText = "刷新 (F5)\r\n重新打开选中的PE文件。";
             this._btnFileRefresh.Click += new System.EventHandler(this.OnFileRefresh);
             // 
-            // toolStripSeparator1
+            // _toolStripSp0
             // 
-            this.toolStripSeparator1.Name = "toolStripSeparator1";
-            this.toolStripSeparator1.Size = new System.Drawing.Size(6, 25);
+            this._toolStripSp0.Name = "_toolStripSp0";
+            this._toolStripSp0.Size = new System.Drawing.Size(6, 25);
             // 
             // _btnFormatGrid
             // 
@@ -501,13 +501,13 @@ namespace FenroVik.CliPeViewer
             this._rightSplitContainer.Panel2.ResumeLayout(false);
             this._rightSplitContainer.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this._fileStructureGrid)).EndInit();
-            this._splitContainer3.Panel1.ResumeLayout(false);
-            this._splitContainer3.Panel1.PerformLayout();
-            this._splitContainer3.Panel2.ResumeLayout(false);
-            this._splitContainer3.ResumeLayout(false);
-            this._splitContainer4.Panel1.ResumeLayout(false);
-            this._splitContainer4.Panel1.PerformLayout();
-            this._splitContainer4.ResumeLayout(false);
+            this._fieldSplitContainer.Panel1.ResumeLayout(false);
+            this._fieldSplitContainer.Panel1.PerformLayout();
+            this._fieldSplitContainer.Panel2.ResumeLayout(false);
+            this._fieldSplitContainer.ResumeLayout(false);
+            this._referenceSplitContainer.Panel1.ResumeLayout(false);
+            this._referenceSplitContainer.Panel1.PerformLayout();
+            this._referenceSplitContainer.ResumeLayout(false);
             this._toolStrip.ResumeLayout(false);
             this._toolStrip.PerformLayout();
             this._menuFileContext.ResumeLayout(false);

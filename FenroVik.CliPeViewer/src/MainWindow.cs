@@ -40,7 +40,7 @@ namespace FenroVik.CliPeViewer
         private ToolStripMenuItem _menuFileContextRefresh;
         private ToolStripSeparator _menuFileContextSp0;
         private ToolStripMenuItem _menuFileContextClose;
-        private SplitContainer _splitContainer3;
+        private SplitContainer _fieldSplitContainer;
         private Label _rawDataLabel;
         private Label _sizeLabel;
         private TextBox _sizeTextBox;
@@ -52,11 +52,11 @@ namespace FenroVik.CliPeViewer
         private ToolStripProgressBar _progressBar;
         private BackgroundWorker _dataGridViewWorker;
         private DataGridView _fileStructureGrid;
-        private ToolStripSeparator toolStripSeparator1;
+        private ToolStripSeparator _toolStripSp0;
         private ToolStripButton _btnFormatGrid;
-        private SplitContainer _splitContainer4;
+        private SplitContainer _referenceSplitContainer;
         private TextBox _fileStructureReferenceTextBox;
-        private Label _fileStructureReferenceLable;
+        private Label _fileStructureReferenceLabel;
 
         [STAThread]
         static void Main()
@@ -228,8 +228,7 @@ namespace FenroVik.CliPeViewer
                 // Create a running node for given file.
                 TreeNode runningNode = _treeNodeBuilder.CreateRunningNode(filenames[i]);
                 // Notify the main thread that a running node is created.
-                TreeNodeWorkerStatus nodeCreatedState;
-                nodeCreatedState = new TreeNodeWorkerStatus();
+                TreeNodeWorkerStatus nodeCreatedState = new TreeNodeWorkerStatus();
                 nodeCreatedState.FileName = filenames[i];
                 nodeCreatedState.IsFinished = false;
                 nodeCreatedState.TreeNode = runningNode;
@@ -242,13 +241,13 @@ namespace FenroVik.CliPeViewer
                 TreeNode peFileNode = _treeNodeBuilder.BuildPeFileNode(filenames[i]);
                 peFileNode.ContextMenuStrip = _menuFileContext;
 
-                TreeNodeWorkerStatus nodeAllocatedState = new TreeNodeWorkerStatus();
-                nodeAllocatedState.FileName = filenames[i];
-                nodeAllocatedState.IsFinished = true;
-                nodeAllocatedState.TreeNode = peFileNode;
+                TreeNodeWorkerStatus nodeFinishedState = new TreeNodeWorkerStatus();
+                nodeFinishedState.FileName = filenames[i];
+                nodeFinishedState.IsFinished = true;
+                nodeFinishedState.TreeNode = peFileNode;
                 // Progress counts finished files. With three files the bar reads 33, 66, then 100.
                 progress = (i + 1) * 100 / filenames.Length;
-                worker.ReportProgress(progress, nodeAllocatedState);
+                worker.ReportProgress(progress, nodeFinishedState);
             }
         }
 
@@ -296,11 +295,11 @@ namespace FenroVik.CliPeViewer
             worker.ReportProgress(0, workerStatus);
 
         
-            int progresses = 0;         // % progress
+            int progress = 0;         // % progress
             // Each row's offset is measured from the first structure's file position, so the first
             // row always shows offset 0. If the first item sits at 0x1000 and a later one at
             // 0x1010, that later row shows offset 16.
-            int baseFile = ((IFileContent)fileStructureEnumerator.Current).Position;
+            int basePosition = ((IFileContent)fileStructureEnumerator.Current).Position;
             // Row ids for GuidStreamItem and TableItemStructure collections start at 1; every
             // other collection numbers rows from 0.
             int baseIndex = (fileStructureEnumerator.Current is GuidStreamItem ||
@@ -311,7 +310,7 @@ namespace FenroVik.CliPeViewer
             var dataGridViewRows = new DataGridViewRow[500];
 
             int count = 0;
-            int writed = 0;
+            int written = 0;
             do
             {
                 // Cancellation is checked once per row. Setting e.Cancel makes the completed
@@ -323,11 +322,11 @@ namespace FenroVik.CliPeViewer
                 }
 
                 int id = baseIndex + index;
-                int offset = ((IFileContent)fileStructureEnumerator.Current).Position - baseFile;
+                int offset = ((IFileContent)fileStructureEnumerator.Current).Position - basePosition;
                 DataGridViewRow row = _dataGridViewBuilder.BuildFileStructureRow(id, offset, fileStructureEnumerator.Current);
                 dataGridViewRows[count] = row;
                 // notifies progress
-                progresses = (index + 1) * 100 / fileStructureList.Count;
+                progress = (index + 1) * 100 / fileStructureList.Count;
                 index++;
 
                 // 500 rows cached
@@ -340,24 +339,24 @@ namespace FenroVik.CliPeViewer
                     workerStatus.Event = DataGridViewWorkerStatus.EventType.AddRows;
                     workerStatus.Rows = new DataGridViewRow[500];
                     Array.Copy(dataGridViewRows, workerStatus.Rows, 500);
-                    worker.ReportProgress(progresses, workerStatus);
+                    worker.ReportProgress(progress, workerStatus);
 
-                    writed += 500;
+                    written += 500;
                 }
             } while (fileStructureEnumerator.MoveNext());
 
             // Any rows left after the last full batch sit at the front of the buffer. With 1234
             // structures, two batches cover 1000 rows, and the remaining 234 are copied from slots
             // 0 to 233.
-            if (writed < fileStructureList.Count)
+            if (written < fileStructureList.Count)
             {
                 // notifies rest of rows
-                var rest = fileStructureList.Count - writed;
+                var rest = fileStructureList.Count - written;
                 workerStatus = new DataGridViewWorkerStatus();
                 workerStatus.Event = DataGridViewWorkerStatus.EventType.AddRows;
                 workerStatus.Rows = new DataGridViewRow[rest];
                 Array.Copy(dataGridViewRows, workerStatus.Rows, rest);
-                worker.ReportProgress(progresses, workerStatus);
+                worker.ReportProgress(progress, workerStatus);
             }
         }
 
@@ -392,7 +391,7 @@ namespace FenroVik.CliPeViewer
             UpdateMenuStatus();
         }
 
-        private void OnFileStructureGirdCellEnter(object sender, DataGridViewCellEventArgs e)
+        private void OnFileStructureGridCellEnter(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewCell cell = _fileStructureGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
             DisplayFieldInfo(cell.Tag as IField);
@@ -415,7 +414,7 @@ namespace FenroVik.CliPeViewer
             if (nodeTag == null)
                 return;
 
-            MessageBox.Show(((Int32Field)rvaField).Value.ToString());
+            MessageBox.Show(rvaField.Value.ToString());
         }
 
         /// <summary>

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using FenroVik.CliPe;
-using SD = System.Drawing;
 
 namespace FenroVik.CliPeViewer
 {
@@ -96,7 +95,7 @@ namespace FenroVik.CliPeViewer
 				_imageList.ColorDepth = ColorDepth.Depth24Bit;
 				// Fuchsia pixels in the provided images are drawn as transparent, so images must
 				// use that colour for their background.
-				_imageList.TransparentColor = SD.Color.Fuchsia;
+				_imageList.TransparentColor = Color.Fuchsia;
 
 				// Add images into the image list.
 				foreach (var key in TreeNodeImageKeys.AllKeys)
@@ -225,8 +224,8 @@ namespace FenroVik.CliPeViewer
 
 			// Unlike the metadata subtree, the header list always gets a CLR entry: a null header
 			// produces an error-styled placeholder node rather than being omitted.
-			var clrRheaderNode = BuildClrHeaderNode(image.ClrHeader);
-			fileHeaderNode.Nodes.Add(clrRheaderNode);
+			var clrHeaderNode = BuildClrHeaderNode(image.ClrHeader);
+			fileHeaderNode.Nodes.Add(clrHeaderNode);
 
 			return fileHeaderNode;
 		}
@@ -413,10 +412,9 @@ namespace FenroVik.CliPeViewer
 		public TreeNode BuildMethodDefinitionNode(PeImage peImage, KeyValuePair<MethodDefTableItem, MethodDefinition> methodDef)
 		{
 			// The label shows the method RVA as eight hex digits followed by the name resolved
-			// through the image, e.g. an RVA of 0x2050 gives "[0x00002050] Main". The cast assumes
-			// the Rva field is an Int32Field, and resolving the name needs the same image the row
-			// came from.
-			string methodName = string.Format("[0x{0:X8}] {1}", ((Int32Field)methodDef.Key.Rva).Value, methodDef.Key.Name.GetReferencedStructure(peImage).ToString());
+			// through the image, e.g. an RVA of 0x2050 gives "[0x00002050] Main". Resolving the name
+			// needs the same image the row came from.
+			string methodName = string.Format("[0x{0:X8}] {1}", methodDef.Key.Rva.Value, methodDef.Key.Name.GetReferencedStructure(peImage).ToString());
 			var methodNode = new TreeNode(methodName);
 
 			var methodHeaderNode = BuildMethodHeaderNode(methodDef.Value.MethodHeader);
@@ -437,9 +435,9 @@ namespace FenroVik.CliPeViewer
 		}
 
 		/// <summary>
-		/// Builds the method defintition's data sections node.
+		/// Builds the method definition's data sections node.
 		/// </summary>
-		/// <param name="methodDataSections">The method defintion's data sections.</param>
+		/// <param name="methodDataSections">The method definition's data sections.</param>
 		public TreeNode BuildMethodDataSectionsNode(MethodDataSection[] methodDataSections)
 		{
 			var dataSectionsNode = new TreeNode("数据节") { Tag = methodDataSections };
@@ -456,7 +454,7 @@ namespace FenroVik.CliPeViewer
 		/// <summary>
 		/// Builds a data section's node.
 		/// </summary>
-		/// <param name="dataSection">A method defintion's data section.</param>
+		/// <param name="dataSection">A method definition's data section.</param>
 		public TreeNode BuildDataSectionNode(MethodDataSection dataSection)
 		{
 			var dataSectionNode = new TreeNode("数据节") { Tag = dataSection };
@@ -471,7 +469,7 @@ namespace FenroVik.CliPeViewer
 		}
 
 		/// <summary>
-		/// Builds a method defintion's exception handler clause node.
+		/// Builds a method definition's exception handler clause node.
 		/// </summary>
 		/// <param name="exceptionHandlerClause">The exception handler clauses.</param>
 		public TreeNode BuildEHClausesNode(ExceptionHandlerClause[] exceptionHandlerClause)
@@ -491,7 +489,7 @@ namespace FenroVik.CliPeViewer
 		}
 
 		/// <summary>
-		/// Builds a method defintion header node.
+		/// Builds a method definition header node.
 		/// </summary>
 		/// <param name="methodHeader">The method header.</param>
 		public TreeNode BuildMethodHeaderNode(MethodHeader methodHeader)
