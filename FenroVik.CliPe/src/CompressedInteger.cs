@@ -62,12 +62,12 @@ namespace FenroVik.CliPe
 		/// </summary>
 		public static int DecompressSigned(byte[] data)
 		{
-			int a = DecompressUnsigned(data);
+			int value = DecompressUnsigned(data);
 			int width = (data.Length == 1) ? 7 : (data.Length == 2) ? 14 : 29;
-			int b = (a & 1) == 0 ? 0 : -(1 << (width - 1));
-			int c = a >> 1;
+			int sign = (value & 1) == 0 ? 0 : -(1 << (width - 1));
+			int magnitude = value >> 1;
 
-			return b | c;
+			return sign | magnitude;
 		}
 	}
 }

@@ -3,8 +3,8 @@ using System;
 namespace FenroVik.CliPe
 {
 	/// <summary>
-	/// Int16-based <see cref="IField"/> that contais a <see cref="ExceptionHandlerFlags"/> value.
-	/// Meant to be used in <see cref="MethodBody"/>.
+	/// Int16-based <see cref="IField"/> that contains a <see cref="ExceptionHandlerFlags"/> value.
+	/// Meant to be used in <see cref="MethodDefinition"/>.
 	/// </summary>
 	public class ExceptionHandlerFlagsSmallField : Int16Field, ITypedField<ExceptionHandlerFlags>, IField, IFileContent
 	{

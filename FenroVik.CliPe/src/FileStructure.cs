@@ -76,7 +76,7 @@ namespace FenroVik.CliPe
             _fields.Add(name, field);
         }
 
-        int IFileContent.Position { get { return _position;; } }
+        int IFileContent.Position { get { return _position; } }
         int IFileContent.Size { get { return _size;} }
 
         /// <summary>
@@ -146,14 +146,14 @@ namespace FenroVik.CliPe
                 {
                     // Each referenced structure is expanded recursively, except one that is still
                     // expanding further up, which ends a reference cycle.
-                    FileStructure referecedStructure = fsr.GetReferencedStructure(image);
-                    if (referecedStructure != null)
+                    FileStructure referencedStructure = fsr.GetReferencedStructure(image);
+                    if (referencedStructure != null)
                     {
                         String subInfo;
                         _expanding = true;
                         try
                         {
-                            subInfo = MakeIndent(referecedStructure.GetDetailString(image), "        ");
+                            subInfo = MakeIndent(referencedStructure.GetDetailString(image), "        ");
                         }
                         finally
                         {
@@ -187,14 +187,14 @@ namespace FenroVik.CliPe
 
         #endregion
 
-        private String MakeIndent(String source, String perfix)
+        private String MakeIndent(String source, String prefix)
         {
             // Splitting on both line endings lets text from either platform be indented line by
             // line.
             String[] partsInfo = source.Split(new String[] {"\r\n","\n"}, StringSplitOptions.None);
             StringBuilder sb = new StringBuilder();
             foreach (String info in partsInfo)
-                sb.AppendLine(perfix + info);
+                sb.AppendLine(prefix + info);
             return sb.ToString();
         }
     }

@@ -3,7 +3,7 @@ using System;
 namespace FenroVik.CliPe
 {
 	/// <summary>
-	/// Provides bit flags for 'flags' field in <see cref="ImageClrDataDirectory"/>.
+	/// Provides bit flags for 'flags' field in <see cref="ImageClrHeader"/>.
 	/// </summary>
 	[Flags]
 	public enum ImageClrFlags : int
@@ -12,7 +12,7 @@ namespace FenroVik.CliPe
 		/// Single-bit flags that may appear together in the flags field.
 		/// </summary>
 		ILOnly = 1,
-		Is32BitRequireD = 2,
+		Is32BitRequired = 2,
 		ILLibrary = 4,
 		StrongNameSigned = 8,
 		NativeEntrypoint = 0x10,

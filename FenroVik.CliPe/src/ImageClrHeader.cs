@@ -13,11 +13,11 @@ namespace FenroVik.CliPe
         /// </summary>
         public Int32Field Size { get { return (Int32Field)this["Size"]; } }
         /// <summary>
-        /// 获取主要允许版本号.
+        /// 获取主要运行时版本号.
         /// </summary>
         public Int16Field MajorRuntimeVersion { get { return (Int16Field)this["MajorRuntimeVersion"]; } }
         /// <summary>
-        /// 获取次要允许版本号.
+        /// 获取次要运行时版本号.
         /// </summary>
         public Int16Field MinorRuntimeVersion { get { return (Int16Field)this["MinorRuntimeVersion"]; } }
         public Int32Field MetaDataRva { get { return (Int32Field)this["MetaDataRva"]; } }

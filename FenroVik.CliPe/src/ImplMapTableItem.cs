@@ -6,21 +6,21 @@ namespace FenroVik.CliPe {
     #region Properties
 
     /// <summary>
-    /// Gets the flags of the part of metadata that needs to be refloected (platform invoke).
+    /// Gets the flags of the part of metadata that needs to be reflected (platform invoke).
     /// </summary>
     public PInvokeAttributesField MappingFlags {
       get { return (PInvokeAttributesField) this["MappingFlags"]; }
     }
 
     /// <summary>
-    /// Gets the member to be refloected (platform invoke).
+    /// Gets the member to be reflected (platform invoke).
     /// </summary>
     public EncodedTokenField MemberForwarded {
       get { return (EncodedTokenField) this["MemberForwarded"]; }
     }
 
     /// <summary>
-    /// Gets the name of the member after <see cref="ImportScope"/> is reolved.
+    /// Gets the name of the member after <see cref="ImportScope"/> is resolved.
     /// </summary>
     public StreamIndexField ImportName {
       get { return (StreamIndexField) this["ImportName"]; }
