@@ -26,7 +26,7 @@ namespace FenroVik.CliPe {
 
       value.Append ("Variance: ");
       // Variance is a value within a mask; a value with no named case leaves only the label.
-      switch ((GenericParamAttributes) ((short) Value & (short) GenericParamAttributes.VarianceMask)) {
+      switch (Value & GenericParamAttributes.VarianceMask) {
         case GenericParamAttributes.None:
           value.Append ("None");
           break;
@@ -42,9 +42,9 @@ namespace FenroVik.CliPe {
       value.Append ("Constraint: ");
       // Constraint bits are tested on their own, so combined constraints name each bit set. With
       // none set, nothing is printed after the label.
-      if (((short) Value & (short) GenericParamAttributes.ReferenceTypeConstraint) != 0) value.Append ("ReferenceTypeConstraint ");
-      if (((short) Value & (short) GenericParamAttributes.NotNullableValueTypeConstraint) != 0) value.Append ("NotNullableValueTypeConstraint ");
-      if (((short) Value & (short) GenericParamAttributes.DefaultConstructorConstraint) != 0) value.Append ("DefaultConstructorConstraint ");
+      if ((Value & GenericParamAttributes.ReferenceTypeConstraint) != 0) value.Append ("ReferenceTypeConstraint ");
+      if ((Value & GenericParamAttributes.NotNullableValueTypeConstraint) != 0) value.Append ("NotNullableValueTypeConstraint ");
+      if ((Value & GenericParamAttributes.DefaultConstructorConstraint) != 0) value.Append ("DefaultConstructorConstraint ");
 
       return value.ToString ();
     }

@@ -21,7 +21,7 @@ namespace FenroVik.CliPe
         public override String ToString()
         {
             // Enum.ToString prints flag names, or the number when the bits match no named value.
-            return ((ManifestResourceAttributes)base.Value).ToString();
+            return Value.ToString();
         }
     }
 }

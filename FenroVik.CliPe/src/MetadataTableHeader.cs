@@ -142,18 +142,18 @@ namespace FenroVik.CliPe
 		/// </summary>
 		public int GetStreamIndexSize(MetadataStream stream)
 		{
-			byte mask = 0;
+			HeapSizesMask mask = 0;
 
 			if(stream == MetadataStream.Strings)
-				mask = 1;
+				mask = HeapSizesMask.String;
 			else if(stream == MetadataStream.Guid)
-				mask = 2;
+				mask = HeapSizesMask.Guid;
 			else if(stream == MetadataStream.Blob)
-				mask = 4;
+				mask = HeapSizesMask.Blob;
 			else
 				throw new ArgumentException();
 
-			return (HeapSizes.Value & mask) != 0 ? 4 : 2;
+			return ((HeapSizesMask)HeapSizes.Value & mask) != 0 ? 4 : 2;
 		}
 
 		public int GetTableIndexSize(MetadataTable table)

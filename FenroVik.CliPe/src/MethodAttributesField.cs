@@ -28,26 +28,26 @@ namespace FenroVik.CliPe {
       value.Append ("Visibility: ");
       // Visibility is one value within a mask, not independent bits, so it is compared as a whole
       // rather than tested bit by bit.
-      switch ((short) Value & (short) MethodAttributes.MemberAccessMask) {
-        case (short) MethodAttributes.CompilerControlled:
+      switch (Value & MethodAttributes.MemberAccessMask) {
+        case MethodAttributes.CompilerControlled:
           value.Append ("CompilerControlled");
           break;
-        case (short) MethodAttributes.Private:
+        case MethodAttributes.Private:
           value.Append ("Private");
           break;
-        case (short) MethodAttributes.FamilyAndAssembly:
+        case MethodAttributes.FamilyAndAssembly:
           value.Append ("FamilyAndAssembly");
           break;
-        case (short) MethodAttributes.Assembly:
+        case MethodAttributes.Assembly:
           value.Append ("Assembly");
           break;
-        case (short) MethodAttributes.Family:
+        case MethodAttributes.Family:
           value.Append ("Family");
           break;
-        case (short) MethodAttributes.FamilyOrAssembly:
+        case MethodAttributes.FamilyOrAssembly:
           value.Append ("FamilyOrAssembly");
           break;
-        case (short) MethodAttributes.Public:
+        case MethodAttributes.Public:
           value.Append ("Public");
           break;
       }
@@ -56,23 +56,23 @@ namespace FenroVik.CliPe {
       value.Append ("Attributes: ");
       // These flags are independent bits; each one found appends its name followed by a trailing
       // space.
-      if (((short) Value & (short) MethodAttributes.Static) != 0) value.Append ("Static ");
-      if (((short) Value & (short) MethodAttributes.Final) != 0) value.Append ("Final ");
-      if (((short) Value & (short) MethodAttributes.Virtual) != 0) value.Append ("Virtual ");
-      if (((short) Value & (short) MethodAttributes.HideBySig) != 0) value.Append ("HideBySig ");
-      if (((short) Value & (short) MethodAttributes.Strict) != 0) value.Append ("Strict ");
-      if (((short) Value & (short) MethodAttributes.Abstract) != 0) value.Append ("Abstract ");
-      if (((short) Value & (short) MethodAttributes.SpecialName) != 0) value.Append ("SpecialName ");
+      if ((Value & MethodAttributes.Static) != 0) value.Append ("Static ");
+      if ((Value & MethodAttributes.Final) != 0) value.Append ("Final ");
+      if ((Value & MethodAttributes.Virtual) != 0) value.Append ("Virtual ");
+      if ((Value & MethodAttributes.HideBySig) != 0) value.Append ("HideBySig ");
+      if ((Value & MethodAttributes.Strict) != 0) value.Append ("Strict ");
+      if ((Value & MethodAttributes.Abstract) != 0) value.Append ("Abstract ");
+      if ((Value & MethodAttributes.SpecialName) != 0) value.Append ("SpecialName ");
       value.AppendLine ();
 
       value.Append ("V-table layout: ");
       // The layout field has one bit under its mask: zero means ReuseSlot and the full mask means
       // NewSlot. The CompilerControlled constant stands in for zero here.
-      switch ((short) Value & (short) MethodAttributes.VtableLayoutMask) {
-        case (short) MethodAttributes.CompilerControlled:
+      switch (Value & MethodAttributes.VtableLayoutMask) {
+        case MethodAttributes.CompilerControlled:
           value.Append ("ReuseSlot");
           break;
-        case (short) MethodAttributes.VtableLayoutMask:
+        case MethodAttributes.VtableLayoutMask:
           value.Append ("NewSlot");
           break;
       }
@@ -80,15 +80,15 @@ namespace FenroVik.CliPe {
 
       value.Append ("Interop: ");
       // Interop bits are tested on their own; none set leaves the line as just its label.
-      if (((short) Value & (short) MethodAttributes.PInvokeImpl) != 0) value.Append ("PInvokeImpl ");
-      if (((short) Value & (short) MethodAttributes.UnmanagedExport) != 0) value.Append ("UnmanagedExport ");
+      if ((Value & MethodAttributes.PInvokeImpl) != 0) value.Append ("PInvokeImpl ");
+      if ((Value & MethodAttributes.UnmanagedExport) != 0) value.Append ("UnmanagedExport ");
       value.AppendLine ();
 
       value.Append ("Additional flags: ");
       // This last line has no trailing newline, unlike the sections above.
-      if (((short) Value & (short) MethodAttributes.RtSpecialName) != 0) value.Append ("RtSpecialName ");
-      if (((short) Value & (short) MethodAttributes.HasSecurity) != 0) value.Append ("HasSecurity ");
-      if (((short) Value & (short) MethodAttributes.RequireSecurityObject) != 0) value.Append ("RequireSecurityObject ");
+      if ((Value & MethodAttributes.RtSpecialName) != 0) value.Append ("RtSpecialName ");
+      if ((Value & MethodAttributes.HasSecurity) != 0) value.Append ("HasSecurity ");
+      if ((Value & MethodAttributes.RequireSecurityObject) != 0) value.Append ("RequireSecurityObject ");
 
       return value.ToString ();
     }

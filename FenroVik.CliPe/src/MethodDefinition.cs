@@ -28,8 +28,7 @@ namespace FenroVik.CliPe
                     MethodHeader = new MethodTinyHeader();
                     break;
 
-                // The fat format is when both format bits are set, which equals the mask itself.
-                case MethodFlags.FormatMask :
+                case MethodFlags.FatFormat :
                     MethodHeader = new MethodFatHeader();
                     break;
 
@@ -41,7 +40,7 @@ namespace FenroVik.CliPe
             MethodIL = new MethodIL(MethodHeader);
             MethodIL.Read(reader);
 
-            // From a strictly file structure standopoint, this hould be part
+            // From a strictly file structure standpoint, this should be part
             // of the MethodIL class, but it doesn't make thing easier
             // to have it there
             DataSections = null;

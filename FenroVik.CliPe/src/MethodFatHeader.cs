@@ -59,8 +59,7 @@ namespace FenroVik.CliPe {
 
         // The low nibble of the second byte becomes bits 8-11 of the flags. For example, with a
         // high nibble of 0x1 and a low byte of 0x13, the flags are 0x113.
-        short flags = (short) ((highByte << 8) | FlagsLow.Value);
-        return (MethodFlags) flags;
+        return (MethodFlags) ((highByte << 8) | FlagsLow.Value);
       }
     }
 
@@ -97,7 +96,7 @@ namespace FenroVik.CliPe {
         case "FlagsLow":
           // Both low bits must be set, which marks the fat format; any other value means this is
           // not a fat header.
-          if ((short) (FlagsLow.Value & 0x03) != 0x03) // 00000011
+          if (((MethodFlags) FlagsLow.Value & MethodFlags.FormatMask) != MethodFlags.FatFormat)
             throw new InvalidMethodHeaderFormatException ();
           break;
         case "HeaderSizeAndFlagsHigh":

@@ -27,17 +27,17 @@ namespace FenroVik.CliPe {
       value.Append ("Code Type: ");
       // The code type is a two-bit value within its mask, compared as a whole; the full mask value
       // means Runtime.
-      switch ((short) Value & (short) MethodImplAttributes.CodeTypeMask) {
-        case (short) MethodImplAttributes.IL:
+      switch (Value & MethodImplAttributes.CodeTypeMask) {
+        case MethodImplAttributes.IL:
           value.Append ("IL");
           break;
-        case (short) MethodImplAttributes.Native:
+        case MethodImplAttributes.Native:
           value.Append ("Native");
           break;
-        case (short) MethodImplAttributes.OptIL:
+        case MethodImplAttributes.OptIL:
           value.Append ("OptIL");
           break;
-        case (short) MethodImplAttributes.CodeTypeMask:
+        case MethodImplAttributes.CodeTypeMask:
           value.Append ("Runtime");
           break;
       }
@@ -46,11 +46,11 @@ namespace FenroVik.CliPe {
       value.Append ("Managed Mask: ");
       // Managed status is one bit: the mask value means Unmanaged and zero means Managed. The IL
       // constant stands in for zero here.
-      switch ((short) Value & (short) MethodImplAttributes.ManagedMask) {
-        case (short) MethodImplAttributes.ManagedMask:
+      switch (Value & MethodImplAttributes.ManagedMask) {
+        case MethodImplAttributes.ManagedMask:
           value.Append ("Unmanaged");
           break;
-        case (short) MethodImplAttributes.IL:
+        case MethodImplAttributes.IL:
           value.Append ("Managed");
           break;
       }
@@ -58,11 +58,11 @@ namespace FenroVik.CliPe {
 
       value.Append ("Implementation: ");
       // Independent flag bits; each name found is followed by a space.
-      if (((short) Value & (short) MethodImplAttributes.ForwardRef) != 0) value.Append ("ForwardRef ");
-      if (((short) Value & (short) MethodImplAttributes.PreserveSig) != 0) value.Append ("PreserveSig ");
-      if (((short) Value & (short) MethodImplAttributes.InternalCall) != 0) value.Append ("InternalCall ");
-      if (((short) Value & (short) MethodImplAttributes.Synchronized) != 0) value.Append ("Synchronized ");
-      if (((short) Value & (short) MethodImplAttributes.NoInlining) != 0) value.Append ("NoInlining ");
+      if ((Value & MethodImplAttributes.ForwardRef) != 0) value.Append ("ForwardRef ");
+      if ((Value & MethodImplAttributes.PreserveSig) != 0) value.Append ("PreserveSig ");
+      if ((Value & MethodImplAttributes.InternalCall) != 0) value.Append ("InternalCall ");
+      if ((Value & MethodImplAttributes.Synchronized) != 0) value.Append ("Synchronized ");
+      if ((Value & MethodImplAttributes.NoInlining) != 0) value.Append ("NoInlining ");
 
 
       return value.ToString ();

@@ -28,11 +28,11 @@ namespace FenroVik.CliPe
         /// <summary>
         /// 如果该段的字节量大于 <c>4</c> 字节则为胖字节, 否则为小字节.
         /// </summary>
-        public Boolean IsFatFormat { get { return ((Byte)Kind.Value & 0x40) != 0; } }
+        public Boolean IsFatFormat { get { return (Kind.Value & MethodSectionKind.FatFormat) != 0; } }
         /// <summary>
         /// 此数据段后面是否会继续跟随数据段.
         /// </summary>
-        public Boolean IsMoreSections { get { return ((Byte)Kind.Value & 0x80) != 0; } }
+        public Boolean IsMoreSections { get { return (Kind.Value & MethodSectionKind.MoreSects) != 0; } }
         /// <summary>
         /// 数据段字节量.
         /// </summary>
@@ -74,8 +74,8 @@ namespace FenroVik.CliPe
                 case "Kind":
                     // Zero is let through; any other kind must have the EHTable bit (0x01) set or
                     // reading stops with an exception.
-                    if ((Byte)Kind.Value != 0
-                        && ((Byte)Kind.Value & 0x01) == 0)
+                    if (Kind.Value != 0
+                        && (Kind.Value & MethodSectionKind.EHTable) == 0)
                         throw new InvalidMethodSectionKindException();
                     break;
                 default:
@@ -119,7 +119,7 @@ namespace FenroVik.CliPe
             for (Int32 i = 0; i < ehCount; i++)
             {
                 // Every clause in a section uses the same format, picked by the header's fat flag.
-                EHClauseEntries[i] = !fatEh ? (ExceptionHandlerClause)new ExceptionHandlerClauseSmall() : (ExceptionHandlerClause)new ExceptionHandlerClauseFat();
+                EHClauseEntries[i] = !fatEh ? (ExceptionHandlerClause)new ExceptionHandlerClauseSmall() : new ExceptionHandlerClauseFat();
                 EHClauseEntries[i].Read(reader);
             }
         }

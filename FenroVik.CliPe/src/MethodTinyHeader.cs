@@ -18,7 +18,7 @@ namespace FenroVik.CliPe {
     /// </summary>
     public override MethodFlags Flags {
       // Only the format bits are flags; the bits above them are the code size.
-      get { return (MethodFlags) (FlagsAndCodeSize.Value & 0x03); }
+      get { return (MethodFlags) FlagsAndCodeSize.Value & MethodFlags.FormatMask; }
     }
 
     /// <summary>

@@ -594,8 +594,8 @@ namespace FenroVik.CliPe
             {
                 // The tables start right after the #~ header. ReadMetadataTables depends on the
                 // reader being left at the end of that header.
-                int filePos2 = ((IFileContent)this.MetadataRoot).Position + tableHeader.Offset.Value;
-                reader.BaseStream.Position = filePos2;
+                int fileStart = ((IFileContent)this.MetadataRoot).Position + tableHeader.Offset.Value;
+                reader.BaseStream.Position = fileStart;
                 this.MetadataTableHeader = new MetadataTableHeader();
                 this.MetadataTableHeader.Read(reader);
                 this.ReadMetadataTables(reader);
@@ -623,8 +623,6 @@ namespace FenroVik.CliPe
         /// <param name="reader"></param>
         private void ReadMetadataTables(BinaryReader reader)
         {
-            MetadataTableHeader tableHeader = this.MetadataTableHeader;
-
             // The reader is never repositioned between tables. The calls must therefore stay in
             // table-number order, matching how the rows are laid out one table after another in
             // the #~ stream. Reordering them, or skipping one that is present, shifts every later

@@ -24,9 +24,9 @@ namespace FenroVik.CliPe {
 
       // Each flag set appends its name and a trailing space; with no flags set the result is an
       // empty string.
-      if (((short) Value & (short) PropertyAttributes.SpecialName) != 0) value.Append ("SpecialName ");
-      if (((short) Value & (short) PropertyAttributes.RtSpecialName) != 0) value.Append ("RtSpecialName ");
-      if (((short) Value & (short) PropertyAttributes.HasDefault) != 0) value.Append ("HasDefault ");
+      if ((Value & PropertyAttributes.SpecialName) != 0) value.Append ("SpecialName ");
+      if ((Value & PropertyAttributes.RtSpecialName) != 0) value.Append ("RtSpecialName ");
+      if ((Value & PropertyAttributes.HasDefault) != 0) value.Append ("HasDefault ");
 
       return value.ToString ();
     }
